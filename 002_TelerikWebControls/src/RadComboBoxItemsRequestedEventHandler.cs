@@ -1,0 +1,9 @@
+#region
+
+
+#endregion
+
+namespace Telerik.WebControls
+{
+	public delegate void RadComboBoxItemsRequestedEventHandler(object o, RadComboBoxItemsRequestedEventArgs e);
+}

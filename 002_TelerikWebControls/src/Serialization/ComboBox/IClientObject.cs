@@ -1,0 +1,7 @@
+namespace Telerik.WebControls.Serialization.ComboBox
+{
+	internal interface IClientObject
+	{
+		string Serialize();
+	}
+}

@@ -55,8 +55,8 @@ namespace Telerik.WebControls
 				string combownerScriptPath = _owner.RadControlsDir + "ComboBox/Scripts/RadComboBox_Client_" + _owner.RadControlsVer + ".js";
 				if (!File.Exists(_owner.Page.Server.MapPath(combownerScriptPath)))
 				{
-					throw new Exception("You need to copy the RadControls folder to the root of your web application. r.a.d.combobox" + 
-						_owner.DisplayVersion + "requires the client-script file RadComboBox_Client_" + 
+					throw new Exception("You need to copy the RadControls folder to the root of your web application. r.a.d.combobox " + 
+						_owner.DisplayVersion + " requires the client-script file RadComboBox_Client_" + 
 						_owner.RadControlsVer + ".js located in ~/RadControls/ComboBox/Scripts (~/ being the root of your web-app)");
 				}				
 				string scriptBlock = string.Format(
@@ -133,7 +133,7 @@ namespace Telerik.WebControls
 			{
 				sb.AppendFormat("window[\"{0}\"].OnClientKeyPressing = '{1}';", _owner.ClientID, _owner.OnClientKeyPressing);
 			}
-			if ((int)_owner.RadComboBoxImagePosition != (int) RadComboBoxImagePositions.Right) 
+			if ((int)_owner.RadComboBoxImagePosition != (int) RadComboBoxImagePosition.Right) 
 			{
 				sb.AppendFormat("window[\"{0}\"].RadComboBoxImagePosition = 'Left';", _owner.ClientID);
 			}

@@ -11,12 +11,12 @@ namespace Telerik.WebControls.Design
     internal class RadComboBoxTypeDescriptorContext : ITypeDescriptorContext, IServiceProvider
     {
         private IComponent _instance;
-        private RadComboBoxDesigner _designer;
+        private SimpleDataBoundControlDesigner _designer;
 
         /// <summary>
         /// Initializes a new instance of the RadComboBoxTypeDescriptorContext class.
         /// </summary>
-        public RadComboBoxTypeDescriptorContext(IComponent instance, RadComboBoxDesigner designer)
+        public RadComboBoxTypeDescriptorContext(IComponent instance, SimpleDataBoundControlDesigner designer)
         {
             _instance = instance;
             _designer = designer;

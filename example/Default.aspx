@@ -1,4 +1,17 @@
 <%@ Page Language="C#" %>
+<%@ Import Namespace="Telerik.WebControls" %>
+<script runat="server">
+	void Cities_SelectedIndexChanged(object o, RadComboBoxSelectedIndexChangedEventArgs e)
+	{
+		Result.Text += "SelectedIndexChanged: " + e.OldText + " -> " + e.Text + ". ";
+	}
+
+	void Cities_TextChanged(object o, EventArgs e)
+	{
+		RadComboBoxTextChangedEventArgs args = (RadComboBoxTextChangedEventArgs)e;
+		Result.Text += "TextChanged: " + args.OldText + " -> " + args.Text + ". ";
+	}
+</script>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -7,8 +20,10 @@
 </head>
 <body>
 	<form id="form1" runat="server">
-		<p>City:
-			<rad:RadComboBox ID="Cities" runat="server" Width="180px" MarkFirstMatch="true" ExpandEffect="Fade">
+		<div>City:
+			<rad:RadComboBox ID="Cities" runat="server" Width="180px" SelectedIndex="1" AutoPostBack="true"
+				AllowCustomText="true" MarkFirstMatch="true" ExpandEffect="Fade"
+				OnSelectedIndexChanged="Cities_SelectedIndexChanged" OnTextChanged="Cities_TextChanged">
 				<Items>
 					<rad:RadComboBoxItem Text="Amsterdam" Value="NL" />
 					<rad:RadComboBoxItem Text="Berlin" Value="DE" />
@@ -16,7 +31,9 @@
 					<rad:RadComboBoxItem Text="Vienna" Value="AT" />
 				</Items>
 			</rad:RadComboBox>
-		</p>
+			<asp:Button ID="Submit" runat="server" Text="Submit" />
+		</div>
+		<p><asp:Label ID="Result" runat="server" EnableViewState="false" /></p>
 	</form>
 </body>
 </html>

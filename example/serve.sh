@@ -7,11 +7,9 @@ top=$(cd "$(dirname "$0")/.." && pwd)
 site=/tmp/radcombobox-site
 port=${PORT:-8089}
 conf=$site.d/apache.conf
-if [ "$1" = stop ]; then
-	apache2 -f $conf -k stop 2>/dev/null || true
-	pkill -f "mod-mono-server.*$site" 2>/dev/null || true
-	exit 0
-fi
+apache2 -f $conf -k stop 2>/dev/null || true
+pkill -f "mod-mono-server.*$site" 2>/dev/null || true
+[ "$1" != stop ] || exit 0
 dotnet build "$top/RadComboBox.Net2.csproj" -c Release -nologo -v q -o $site.d/bin
 rm -rf $site && mkdir -p $site/bin
 cp -r "$top/example/." "$top/RadControls" $site/

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -14,13 +15,15 @@ namespace Telerik.WebControls
 	/// </summary>
 	[ParseChildren(true), PersistChildren(false)]
 	[Designer(typeof(SimpleDataBoundControlDesigner))]
-	public class RadComboBox : DataBoundControl, INamingContainer
+	public class RadComboBox : DataBoundControl, INamingContainer, IPostBackDataHandler, IPostBackEventHandler
 	{
 		#region Private Fields
 
 		private RadComboBoxItemCollection _items;
 		private ITemplate _itemTemplate;
 		private RadComboBoxPreRenderer _preRenderer;
+		private string _oldText;
+		private int _oldSelectedIndex;
 
 		#endregion
 
@@ -431,6 +434,59 @@ namespace Telerik.WebControls
 		{
 			object value = ViewState[name];
 			return (value == null) ? defaultValue : (T)value;
+		}
+
+		#endregion
+
+		#region Events
+
+		/// <summary>
+		/// Occurs on postback when the user picked another item.
+		/// </summary>
+		public event RadComboBoxSelectedIndexChangedEventHandler SelectedIndexChanged;
+
+		/// <summary>
+		/// Occurs on postback when the text of the combo box changed.
+		/// </summary>
+		public event RadComboBoxTextChangedEventHandler TextChanged;
+
+		#endregion
+
+		#region Postback
+
+		bool IPostBackDataHandler.LoadPostData(string postDataKey, NameValueCollection postCollection)
+		{
+			_oldText = Text;
+			_oldSelectedIndex = SelectedIndex;
+			Text = postCollection[postDataKey];
+			SelectedIndex = Int32.Parse(postCollection[postDataKey + "_Index"]);
+			return (Text != _oldText) || (SelectedIndex != _oldSelectedIndex);
+		}
+
+		void IPostBackDataHandler.RaisePostDataChangedEvent()
+		{
+			if (SelectedIndex != _oldSelectedIndex && SelectedIndexChanged != null)
+			{
+				RadComboBoxSelectedIndexChangedEventArgs args = new RadComboBoxSelectedIndexChangedEventArgs();
+				args.Text = Text;
+				args.OldText = _oldText;
+				SelectedIndexChanged(this, args);
+			}
+			if (Text != _oldText && TextChanged != null)
+			{
+				RadComboBoxTextChangedEventArgs args = new RadComboBoxTextChangedEventArgs();
+				args.Text = Text;
+				args.OldText = _oldText;
+				TextChanged(this, args);
+			}
+		}
+
+		void IPostBackEventHandler.RaisePostBackEvent(string eventArgument)
+		{
+			if (CausesValidation)
+			{
+				Page.Validate(ValidationGroup);
+			}
 		}
 
 		#endregion

@@ -1,6 +1,28 @@
 <%@ Page Language="C#" %>
+<%@ Import Namespace="System.Data" %>
 <%@ Import Namespace="Telerik.WebControls" %>
 <script runat="server">
+	void Page_Load(object sender, EventArgs e)
+	{
+		if (!IsPostBack)
+		{
+			DataSet data = new DataSet();
+			DataTable colors = data.Tables.Add("Colors");
+			colors.Columns.Add("Name");
+			colors.Columns.Add("Code");
+			colors.Rows.Add("Green", "#080");
+			colors.Rows.Add("Red", "#c00");
+			colors.Rows.Add("Blue", "#00c");
+			Colors.DataSource = data;
+			Colors.DataBind();
+		}
+	}
+
+	void Colors_ItemDataBound(object o, RadComboBoxItemDataBoundEventArgs e)
+	{
+		e.Item.Text += " (" + DataBinder.Eval(e.Item.DataItem, "Code") + ")";
+	}
+
 	void Cities_SelectedIndexChanged(object o, RadComboBoxSelectedIndexChangedEventArgs e)
 	{
 		Result.Text += "SelectedIndexChanged: " + e.OldText + " -> " + e.Text + ". ";
@@ -30,6 +52,13 @@
 					<rad:RadComboBoxItem Text="Sofia" Value="BG" />
 					<rad:RadComboBoxItem Text="Vienna" Value="AT" />
 				</Items>
+			</rad:RadComboBox>
+			Color:
+			<rad:RadComboBox ID="Colors" runat="server" DataMember="Colors" DataTextField="Name" DataValueField="Code"
+				SelectedIndex="0" Sort="Descending" HighlightTemplatedItems="true" OnItemDataBound="Colors_ItemDataBound">
+				<ItemTemplate>
+					<b style="color:<%# DataBinder.Eval(Container.DataItem, "Code") %>"><%# DataBinder.Eval(Container.DataItem, "Name") %></b>
+				</ItemTemplate>
 			</rad:RadComboBox>
 			<asp:Button ID="Submit" runat="server" Text="Submit" />
 		</div>

@@ -450,6 +450,69 @@ namespace Telerik.WebControls
 		/// </summary>
 		public event RadComboBoxTextChangedEventHandler TextChanged;
 
+		/// <summary>
+		/// Occurs when an item is bound to its data item.
+		/// </summary>
+		public event RadComboBoxItemDataBoundEventHandler ItemDataBound;
+
+		#endregion
+
+		#region Data binding and view state
+
+		protected override void PerformDataBinding(IEnumerable data)
+		{
+			base.PerformDataBinding(data);
+			Items.Clear();
+			if (data != null)
+			{
+				CreateItems(data, true);
+			}
+		}
+
+		/// <summary>
+		/// Makes an item, with the ItemTemplate in it, for each data item;
+		/// with useData, binds the item to its data item.
+		/// </summary>
+		private void CreateItems(IEnumerable data, bool useData)
+		{
+			foreach (object dataItem in data)
+			{
+				RadComboBoxItem item = new RadComboBoxItem();
+				if (ItemTemplate != null)
+				{
+					ItemTemplate.InstantiateIn(item);
+				}
+				Items.Add(item);
+				if (useData)
+				{
+					item.Text = (DataTextField.Length > 0) ? DataBinder.GetPropertyValue(dataItem, DataTextField, null) : dataItem.ToString();
+					item.Value = (DataValueField.Length > 0) ? DataBinder.GetPropertyValue(dataItem, DataValueField, null) : dataItem.ToString();
+					item.DataItem = dataItem;
+					if (ItemDataBound != null)
+					{
+						ItemDataBound(this, new RadComboBoxItemDataBoundEventArgs(item));
+					}
+					item.DataBind();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Recreates the items, which then load their own view state.
+		/// </summary>
+		protected override void LoadViewState(object savedState)
+		{
+			base.LoadViewState(savedState);
+			Items.Clear();
+			CreateItems(new PlaceholderCollection((int)ViewState["ItemCount"]), false);
+		}
+
+		protected override object SaveViewState()
+		{
+			ViewState["ItemCount"] = Items.Count;
+			return base.SaveViewState();
+		}
+
 		#endregion
 
 		#region Postback
@@ -496,6 +559,10 @@ namespace Telerik.WebControls
 		protected override void OnPreRender(EventArgs e)
 		{
 			base.OnPreRender(e);
+			if (Sort != RadComboBoxSort.None)
+			{
+				SortItems();
+			}
 			_preRenderer = new RadComboBoxPreRenderer(this);
 			_preRenderer.RegisterClientScript();
 		}
@@ -540,6 +607,30 @@ namespace Telerik.WebControls
 			writer.Write(_preRenderer.BuildClientInitScript());
 			writer.Write("<script type=\"text/javascript\">{0}window[\"{1}\"].Initialize(RadComboItemsArrayOnDemand);</script>",
 				BuildItemsScript(), ClientID);
+		}
+
+		/// <summary>
+		/// Orders the items by their text; SelectedIndex stays on the same item.
+		/// </summary>
+		private void SortItems()
+		{
+			RadComboBoxItem selected = (SelectedIndex >= 0 && SelectedIndex < Items.Count) ? Items[SelectedIndex] : null;
+			RadComboBoxItem[] items = new RadComboBoxItem[Items.Count];
+			((ICollection)Items).CopyTo(items, 0);
+			Array.Sort(items, delegate(RadComboBoxItem x, RadComboBoxItem y)
+			{
+				int order = String.Compare(x.Text, y.Text);
+				return (Sort == RadComboBoxSort.Descending) ? -order : order;
+			});
+			Items.Clear();
+			foreach (RadComboBoxItem item in items)
+			{
+				Items.Add(item);
+			}
+			if (selected != null)
+			{
+				SelectedIndex = Items.IndexOf(selected);
+			}
 		}
 
 		private void RenderImage(HtmlTextWriter writer)

@@ -52,6 +52,15 @@ namespace Telerik.WebControls
 		#endregion
 
 		/// <summary>
+		/// Keeps the text and the value in the view state even when they were set before tracking.
+		/// </summary>
+		protected override void TrackViewState()
+		{
+			base.TrackViewState();
+			ViewState.SetDirty(true);
+		}
+
+		/// <summary>
 		/// Renders the item: its template when it has one, else its text.
 		/// </summary>
 		protected override void Render(HtmlTextWriter writer)

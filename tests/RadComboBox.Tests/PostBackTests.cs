@@ -22,7 +22,9 @@ namespace Telerik.WebControls.Tests
 				Assert.Equal("ComboBoxItemHover_Default", sofia.GetAttribute("class"));
 				sofia.Click();
 
-				new WebDriverWait(browser, TimeSpan.FromSeconds(30)).Until(delegate(IWebDriver driver)
+				WebDriverWait wait = new WebDriverWait(browser, TimeSpan.FromSeconds(30));
+				wait.IgnoreExceptionTypes(typeof(StaleElementReferenceException));
+				wait.Until(delegate(IWebDriver driver)
 				{
 					return driver.FindElement(By.Id("Result")).Text.Length > 0;
 				});

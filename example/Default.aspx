@@ -23,6 +23,22 @@
 		e.Item.Text += " (" + DataBinder.Eval(e.Item.DataItem, "Code") + ")";
 	}
 
+	static readonly string[] CountryNames = { "Austria", "Belgium", "Bulgaria", "Denmark", "France", "Germany", "Greece", "Netherlands" };
+
+	void Countries_ItemsRequested(object o, RadComboBoxItemsRequestedEventArgs e)
+	{
+		int matches = 0;
+		foreach (string name in CountryNames)
+		{
+			if (name.StartsWith(e.Text, StringComparison.OrdinalIgnoreCase) && matches++ >= e.NumberOfItems && Countries.Items.Count < 3)
+			{
+				RadComboBoxItem item = new RadComboBoxItem();
+				item.Text = name;
+				Countries.Items.Add(item);
+			}
+		}
+	}
+
 	void Cities_SelectedIndexChanged(object o, RadComboBoxSelectedIndexChangedEventArgs e)
 	{
 		Result.Text += "SelectedIndexChanged: " + e.OldText + " -> " + e.Text + ". ";
@@ -60,6 +76,9 @@
 					<b style="color:<%# DataBinder.Eval(Container.DataItem, "Code") %>"><%# DataBinder.Eval(Container.DataItem, "Name") %></b>
 				</ItemTemplate>
 			</rad:RadComboBox>
+			Country:
+			<rad:RadComboBox ID="Countries" runat="server" EnableLoadOnDemand="true" ShowMoreResultsBox="true"
+				OnItemsRequested="Countries_ItemsRequested" />
 			<asp:Button ID="Submit" runat="server" Text="Submit" />
 		</div>
 		<p><asp:Label ID="Result" runat="server" EnableViewState="false" /></p>

@@ -455,6 +455,11 @@ namespace Telerik.WebControls
 		/// </summary>
 		public event RadComboBoxItemDataBoundEventHandler ItemDataBound;
 
+		/// <summary>
+		/// Occurs when the client script asks for the items of the typed text (load on demand).
+		/// </summary>
+		public event RadComboBoxItemsRequestedEventHandler ItemsRequested;
+
 		#endregion
 
 		#region Data binding and view state
@@ -554,6 +559,31 @@ namespace Telerik.WebControls
 
 		#endregion
 
+		#region Load on demand
+
+		/// <summary>
+		/// Answers a load on demand request of the client script with the script of the requested items.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			if (Page.Request.QueryString["rcbID"] == UniqueID)
+			{
+				RadComboBoxItemsRequestedEventArgs args = new RadComboBoxItemsRequestedEventArgs();
+				args.Text = Page.Request.QueryString["text"];
+				args.NumberOfItems = Int32.Parse(Page.Request.QueryString["itemCount"]);
+				Items.Clear();
+				if (ItemsRequested != null)
+				{
+					ItemsRequested(this, args);
+				}
+				Page.Response.Write(BuildItemsScript());
+				Page.Response.End();
+			}
+		}
+
+		#endregion
+
 		#region Rendering
 
 		protected override void OnPreRender(EventArgs e)
@@ -565,6 +595,10 @@ namespace Telerik.WebControls
 			}
 			_preRenderer = new RadComboBoxPreRenderer(this);
 			_preRenderer.RegisterClientScript();
+			if (EnableLoadOnDemand)
+			{
+				_preRenderer.RegisterLoadItemsScript();
+			}
 		}
 
 		/// <summary>

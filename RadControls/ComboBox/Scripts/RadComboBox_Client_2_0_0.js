@@ -51,6 +51,14 @@ RadComboBox.prototype.Initialize = function (itemsData)
 			combo.Close();
 		}
 	});
+	if (this.ShowMoreResultsBox)
+	{
+		this.MoreResultsBox = document.createElement("div");
+		this.MoreResultsBox.className = this.ItemCssClass;
+		this.MoreResultsBox.appendChild(document.createTextNode("More results..."));
+		this.MoreResultsBox.onclick = function () { combo.LoadItems(true); };
+		this.DropDown.appendChild(this.MoreResultsBox);
+	}
 	if (this.OpenDropDownOnLoad)
 	{
 		this.Open();
@@ -78,7 +86,7 @@ RadComboBox.prototype.AddItem = function (data, element)
 	{
 		item.Element = element = document.createElement("div");
 		element.appendChild(document.createTextNode(item.Text));
-		this.DropDown.appendChild(element);
+		this.DropDown.insertBefore(element, this.MoreResultsBox || null);
 	}
 	element.className = this.Enabled ? this.ItemCssClass : this.ItemCssClassDisabled;
 	if (this.Enabled)
@@ -173,7 +181,13 @@ RadComboBox.prototype.Compared = function (text)
 
 RadComboBox.prototype.OnInput = function (e)
 {
+	var combo = this;
 	this.Open();
+	if (this.EnableLoadOnDemand)
+	{
+		clearTimeout(this.RequestTimer);
+		this.RequestTimer = setTimeout(function () { combo.LoadItems(); }, this.ItemRequestTimeout);
+	}
 	if (!this.MarkFirstMatch || e.inputType != "insertText")
 	{
 		return;
@@ -211,4 +225,41 @@ RadComboBox.prototype.CheckText = function ()
 	}
 	var selected = this.Items[this.SelectedIndex];
 	this.Input.value = selected ? selected.Text : "";
+};
+
+/* Asks LoadOnDemandUrl for the items of the typed text and shows them;
+   with more, asks for the items after those shown and adds them. */
+RadComboBox.prototype.LoadItems = function (more)
+{
+	var combo = this, text = this.Input.value, url = this.LoadOnDemandUrl;
+	if (this.Fire(this.OnClientItemsRequesting, text) === false)
+	{
+		return;
+	}
+	if (!more)
+	{
+		while (this.Items.length > 0)
+		{
+			this.DropDown.removeChild(this.Items.pop().Element);
+		}
+		this.HighlightedItem = null;
+	}
+	var loading = document.createElement("div");
+	loading.className = this.LoadingMessageCssClass;
+	loading.appendChild(document.createTextNode(this.LoadingMessage));
+	this.DropDown.insertBefore(loading, this.MoreResultsBox || null);
+	var request = new XMLHttpRequest();
+	request.open("GET", url + (url.indexOf("?") < 0 ? "?" : "&") + "rcbID=" + encodeURIComponent(this.UniqueID)
+		+ "&text=" + encodeURIComponent(text) + "&itemCount=" + this.Items.length);
+	request.onload = function ()
+	{
+		eval(request.responseText);
+		combo.DropDown.removeChild(loading);
+		for (var i = 0; i < RadComboItemsArrayOnDemand.length; i++)
+		{
+			combo.AddItem(RadComboItemsArrayOnDemand[i]);
+		}
+		combo.Fire(combo.OnClientItemsRequested, text);
+	};
+	request.send();
 };

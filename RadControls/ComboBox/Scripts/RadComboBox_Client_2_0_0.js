@@ -104,7 +104,7 @@ RadComboBox.prototype.Highlight = function (item)
 	{
 		return;
 	}
-	if (this.HighlightedItem && this.HighlightedItem.Element)
+	if (this.HighlightedItem)
 	{
 		this.HighlightedItem.Element.className = this.ItemCssClass;
 	}

@@ -56,9 +56,10 @@ namespace Telerik.WebControls.Ide.Common.RadComboBox
 		internal Dictionary<string, object> GetActiveProjectProperties()
 		{
 			Dictionary<string, object> properties = new Dictionary<string, object>();
-			if (ActiveProject != null)
+			Project project = ActiveProject;
+			if (project != null)
 			{
-				foreach (Property property in ActiveProject.Properties)
+				foreach (Property property in project.Properties)
 				{
 					properties[property.Name] = property;
 				}

@@ -77,7 +77,7 @@
 				</ItemTemplate>
 			</rad:RadComboBox>
 			Country:
-			<rad:RadComboBox ID="Countries" runat="server" EnableLoadOnDemand="true" ShowMoreResultsBox="true"
+			<rad:RadComboBox ID="Countries" runat="server" EnableLoadOnDemand="true" ShowMoreResultsBox="true" LoadingMessage="Loading the world's countries..."
 				OnItemsRequested="Countries_ItemsRequested" />
 			<asp:Button ID="Submit" runat="server" Text="Submit" />
 		</div>

@@ -102,7 +102,7 @@ namespace Telerik.WebControls
 			{
 				sb.AppendFormat("window[\"{0}\"].OpenDropDownOnLoad = {1};",_owner.ClientID, _owner.OpenDropDownOnLoad.ToString().ToLower());
 			}
-			sb.AppendFormat("window[\"{0}\"].LoadingMessage = '{1}';", _owner.ClientID, _owner.LoadingMessage);
+			sb.AppendFormat("window[\"{0}\"].LoadingMessage = '{1}';", _owner.ClientID, this.EscapeJavaScriptString(_owner.LoadingMessage));
 			sb.AppendFormat("window[\"{0}\"].ScrollDownImage = '{1}';", _owner.ClientID, _owner.Page.ResolveUrl(_owner.RadControlsDir) + "ComboBox/Skins/" + _owner.Skin + "/ScrollDown.gif");
 			sb.AppendFormat("window[\"{0}\"].ScrollDownImageDisabled = '{1}';", _owner.ClientID, _owner.Page.ResolveUrl(_owner.RadControlsDir) + "ComboBox/Skins/" + _owner.Skin + "/ScrollDownDisabled.gif");
 			sb.AppendFormat("window[\"{0}\"].ShowMoreResultsBox = {1};", _owner.ClientID, _owner.ShowMoreResultsBox.ToString().ToLower());

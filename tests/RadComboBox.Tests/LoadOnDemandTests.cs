@@ -21,6 +21,7 @@ namespace Telerik.WebControls.Tests
 		[Fact]
 		public void TypingShowsTheMatchingItems()
 		{
+			Assert.Contains("window[\"Countries\"].LoadingMessage = 'Loading the world\\'s countries...';", Site.Get("Default.aspx"));
 			using (ChromeDriver browser = Site.OpenBrowser("Default.aspx"))
 			{
 				IWebElement dropDown = browser.FindElement(By.Id("Countries_DropDown"));

@@ -14,7 +14,7 @@ namespace Telerik.WebControls
 	/// r.a.d.combobox: a text input with a drop-down list of items.
 	/// </summary>
 	[ParseChildren(true), PersistChildren(false)]
-	[Designer(typeof(SimpleDataBoundControlDesigner))]
+	[Designer(typeof(RadComboBoxDesigner))]
 	public class RadComboBox : DataBoundControl, INamingContainer, IPostBackDataHandler, IPostBackEventHandler
 	{
 		#region Private Fields

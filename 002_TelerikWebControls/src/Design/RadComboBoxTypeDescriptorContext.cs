@@ -11,12 +11,12 @@ namespace Telerik.WebControls.Design
     internal class RadComboBoxTypeDescriptorContext : ITypeDescriptorContext, IServiceProvider
     {
         private IComponent _instance;
-        private SimpleDataBoundControlDesigner _designer;
+        private RadComboBoxDesigner _designer;
 
         /// <summary>
         /// Initializes a new instance of the RadComboBoxTypeDescriptorContext class.
         /// </summary>
-        public RadComboBoxTypeDescriptorContext(IComponent instance, SimpleDataBoundControlDesigner designer)
+        public RadComboBoxTypeDescriptorContext(IComponent instance, RadComboBoxDesigner designer)
         {
             _instance = instance;
             _designer = designer;

@@ -7,14 +7,14 @@ using System.Web.UI.WebControls;
 
 namespace Telerik.WebControls.Design
 {
-	internal class SimpleDataBoundControlDesigner : TemplatedControlDesigner, IDataSourceProvider, System.Windows.Forms.Design.IWindowsFormsEditorService
+	internal class RadComboBoxDesigner : TemplatedControlDesigner, IDataSourceProvider, System.Windows.Forms.Design.IWindowsFormsEditorService
 	{
 		private bool isFirstRequest = true; 
 		private TemplateEditingVerb[] templateEditingVerbsCache;
 		private DesignerVerbCollection _verbs = new DesignerVerbCollection();
 
 
-		public SimpleDataBoundControlDesigner()
+		public RadComboBoxDesigner()
 		{
 			DesignerVerb itemCollectionVerb = new DesignerVerb("Build ComboBox", new EventHandler(HandleItemCollectionVerb));
 			_verbs.Add(itemCollectionVerb);

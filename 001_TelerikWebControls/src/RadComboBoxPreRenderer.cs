@@ -52,8 +52,8 @@ namespace Telerik.WebControls
 		{
 			if (!_owner.Page.IsClientScriptBlockRegistered("RadComboBoxJavaScript"))
 			{
-				string combownerScriptPath = _owner.RadControlsDir + "ComboBox/Scripts/RadComboBox_Client_" + _owner.RadControlsVer + ".js";
-				if (!File.Exists(_owner.Page.Server.MapPath(combownerScriptPath)))
+				string scriptPath = _owner.RadControlsDir + "ComboBox/Scripts/RadComboBox_Client_" + _owner.RadControlsVer + ".js";
+				if (!File.Exists(_owner.Page.Server.MapPath(scriptPath)))
 				{
 					throw new Exception("You need to copy the RadControls folder to the root of your web application. r.a.d.combobox " + 
 						_owner.DisplayVersion + " requires the client-script file RadComboBox_Client_" + 
@@ -61,7 +61,7 @@ namespace Telerik.WebControls
 				}				
 				string scriptBlock = string.Format(
 					"<script type=\"text/javascript\" src=\"{0}\"></script>",				
-					_owner.ResolveUrl(combownerScriptPath)); 
+					_owner.ResolveUrl(scriptPath)); 
 				_owner.Page.RegisterClientScriptBlock("RadComboBoxJavaScript", scriptBlock);
 			}
 		}
@@ -114,7 +114,7 @@ namespace Telerik.WebControls
 			
 			if(_owner.OnClientDropDownOpening != String.Empty)
 			{
-				sb.AppendFormat("window[\"{0}\"].OnClientDropDownOpening = '{1}';",_owner. ClientID, _owner.OnClientDropDownOpening);
+				sb.AppendFormat("window[\"{0}\"].OnClientDropDownOpening = '{1}';",_owner.ClientID, _owner.OnClientDropDownOpening);
 			}
 			if(_owner.OnClientDropDownClosing != String.Empty)
 			{
@@ -133,7 +133,7 @@ namespace Telerik.WebControls
 			{
 				sb.AppendFormat("window[\"{0}\"].OnClientKeyPressing = '{1}';", _owner.ClientID, _owner.OnClientKeyPressing);
 			}
-			if ((int)_owner.RadComboBoxImagePosition != (int) RadComboBoxImagePosition.Right) 
+			if (_owner.RadComboBoxImagePosition != RadComboBoxImagePosition.Right) 
 			{
 				sb.AppendFormat("window[\"{0}\"].RadComboBoxImagePosition = 'Left';", _owner.ClientID);
 			}
@@ -179,7 +179,7 @@ namespace Telerik.WebControls
 			sb.AppendFormat("window[\"{0}\"].Skin = '{1}';", _owner.ClientID, _owner.Skin);
 
 			sb.Append("/*]]>*/");
-			sb.AppendFormat( "</script>");
+			sb.Append("</script>");
 			return sb.ToString();
 		}
 				
@@ -245,7 +245,7 @@ namespace Telerik.WebControls
 
 			for (int i=0; i <text.Length; i++)
 			{
-				switch((char)text[i])
+				switch(text[i])
 				{
 					case '"':
 						sb.Append("\\\"");

@@ -133,8 +133,7 @@ namespace Telerik.WebControls.Design
 			RadComboBox comboBox = (RadComboBox)Component;
 
 			string finalOutput = "<select id=" + comboBox.ClientID;
-			Unit radComboWidth = comboBox.Width; 
-			if (!radComboWidth.IsEmpty)
+			if (!comboBox.Width.IsEmpty)
 			{
 				finalOutput = finalOutput + " style='width:"+ comboBox.Width.ToString() + "'";
 			}
@@ -225,10 +224,8 @@ namespace Telerik.WebControls.Design
 		protected override ITemplateEditingFrame CreateTemplateEditingFrame(TemplateEditingVerb verb) 
 		{
 			ITemplateEditingService editingService = (ITemplateEditingService)GetService(typeof(ITemplateEditingService));
-			string[] templates;
-			templates = new string[]{ "ItemTemplate" };
-			ITemplateEditingFrame  temp = editingService.CreateFrame(this, verb.Text, templates); 
-			return temp;
+			string[] templates = new string[]{ "ItemTemplate" };
+			return editingService.CreateFrame(this, verb.Text, templates);
 		}
 
 		protected override TemplateEditingVerb[] GetCachedTemplateEditingVerbs()
@@ -237,7 +234,7 @@ namespace Telerik.WebControls.Design
 			{
 				DisposeTemplateEditingVerbsCache();
 				templateEditingVerbsCache = new TemplateEditingVerb[1];
-				templateEditingVerbsCache[0] = new TemplateEditingVerb("Item Template", 0, (TemplatedControlDesigner)this);  
+				templateEditingVerbsCache[0] = new TemplateEditingVerb("Item Template", 0, this);  
 				isFirstRequest = false;
 			}
 			return templateEditingVerbsCache;

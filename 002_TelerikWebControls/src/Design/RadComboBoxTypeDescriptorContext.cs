@@ -79,7 +79,7 @@ namespace Telerik.WebControls.Design
 			if (serviceType == typeof(IWindowsFormsEditorService))
 				return _designer;
 
-			return ((IServiceProvider)_instance.Site).GetService(serviceType);
+			return _instance.Site.GetService(serviceType);
         }
 
         #endregion

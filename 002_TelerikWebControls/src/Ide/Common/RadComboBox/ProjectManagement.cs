@@ -46,10 +46,7 @@ namespace Telerik.WebControls.Ide.Common.RadComboBox
 			if(provider != null)
 			{
 				DteServices teleDTE = new DteServices(provider); 
-				System.Collections.Generic.Dictionary<string,object> props = teleDTE.GetActiveProjectProperties();
-				object obj = null;
-				
-				obj = teleDTE.GetProjectPropertyByName("URL");
+				object obj = teleDTE.GetProjectPropertyByName("URL");
 				if(obj != null)
 					return teleDTE.GetProjectPropertyValue(obj) as string;
 			}

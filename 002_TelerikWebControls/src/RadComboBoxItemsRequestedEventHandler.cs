@@ -1,8 +1,3 @@
-#region
-
-
-#endregion
-
 namespace Telerik.WebControls
 {
 	public delegate void RadComboBoxItemsRequestedEventHandler(object o, RadComboBoxItemsRequestedEventArgs e);

@@ -15,7 +15,7 @@ namespace Telerik.WebControls
         /// <summary>
         /// Creates a new instance of RadComboBoxItemDataBoundEventArgs
         /// </summary>
-        /// <param name="item">The _item value.</param>
+        /// <param name="item">The item being bound.</param>
         public RadComboBoxItemDataBoundEventArgs(RadComboBoxItem item)
 		{
 			_item = item;
